@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FreeSight;
 using Xunit;
 
 namespace FreeSight.Tests

@@ -534,7 +534,8 @@ namespace FreeSight
         {
             if (StringType.StrCmp(TextBox1.Text, "", false) == 0)
                 return;
-            h = DoubleType.FromString(TextBox1.Text);
+            if (!double.TryParse(TextBox1.Text, out h) || double.IsNaN(h) || h < 0.0 || Math.Sqrt(h * h + 2.0 * r * h) > int.MaxValue)
+                return;
             svar = h * h + 2.0 * r * h;
             svar = Math.Sqrt(svar);
             svar /= r + h;

@@ -1,5 +1,5 @@
 // Stand-in for the Visual Basic runtime helpers that Form1 calls (Microsoft.VisualBasic.dll of the .NET Framework):
-// Debian's Mono ships only a reference assembly of that library, so these four members are written here on the base library.
+// Debian's Mono ships only a reference assembly of that library, so these three members are written here on the base library.
 using System;
 using System.Globalization;
 
@@ -15,14 +15,6 @@ namespace Microsoft.VisualBasic.CompilerServices
         public static string FromInteger(int Value)
         {
             return Value.ToString(CultureInfo.CurrentCulture);
-        }
-    }
-
-    internal static class DoubleType
-    {
-        public static double FromString(string Value)
-        {
-            return double.Parse(Value, CultureInfo.CurrentCulture);
         }
     }
 

@@ -57,10 +57,14 @@ namespace FreeSight.Tests
             }
         }
 
-        [Fact]
-        public void Compute_WithEmptyEyeHeight_DoesNothing()
+        [Theory]
+        [InlineData("")]
+        [InlineData("abc")]
+        [InlineData("-1000")]
+        [InlineData("1e10")]
+        public void Compute_WithoutAUsableEyeHeight_DoesNothing(string eyeHeight)
         {
-            using (var form = ShownForm(""))
+            using (var form = ShownForm(eyeHeight))
             {
                 Click(form, "Button2");
                 AssertResults(form, "", "", "");

@@ -527,10 +527,10 @@ namespace FreeSight
 
         private void Button2_Click(object sender, EventArgs e)
         {
-            tjosan();
+            Compute();
         }
 
-        private void tjosan()
+        private void Compute()
         {
             if (StringType.StrCmp(TextBox1.Text, "", false) == 0)
                 return;
@@ -584,7 +584,7 @@ namespace FreeSight
                     break;
             }
 
-            tjosan();
+            Compute();
         }
 
         private void Form1_Load(object sender, EventArgs e)

@@ -1,5 +1,3 @@
-#pragma warning disable CS0108
-
 using System;
 using System.ComponentModel;
 using System.Drawing;
